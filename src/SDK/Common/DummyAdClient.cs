@@ -1,0 +1,47 @@
+using UnityEngine;
+using SDK.Common;
+
+namespace SDK.Common
+{
+	/// <summary>
+	/// Logs each call and never invokes the listener. With it, no ad events fire and GamePlay's
+	/// loaded flags stay false.
+	/// </summary>
+	internal class DummyAdClient : IntertitialAdClient
+	{
+		private IAdListener listener;
+		public DummyAdClient (IAdListener listener)
+		{
+			this.listener = listener;
+			Debug.Log ("Created DummyAdClient");
+		}
+		
+		#region IntertitialAdClient implementation
+		
+		public void setAdListener ()
+		{
+			Debug.Log ("Dummy set ads listener");
+		}
+		
+		public void loadAds (string param)
+		{
+			Debug.Log ("Dummy load ad with activity, param = " + param);
+		}
+		
+		public void loadAndShowAds (string param)
+		{
+			Debug.Log ("Dummy load & show ad with activity, param = " + param);
+		}
+		
+		public void showAds (string param)
+		{
+			Debug.Log ("Dummy show ad with activity, param = " + param);
+		}
+		
+		public void showTest (string str)
+		{
+			Debug.Log ("Dummy " + str);
+		}
+		#endregion
+	}
+}
