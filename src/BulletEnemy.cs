@@ -18,9 +18,6 @@ public class BulletEnemy : MonoBehaviour {
 		GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 		transform.localPosition = Vector3.zero;
 		ObserverController.sever. AddBullEnemy(gameObject);
-		GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-		transform.localPosition = Vector3.zero;
-		ObserverController.sever. AddBullEnemy(gameObject);
 		if(coli.CompareTag("Brick"))
 		{
 			coli.gameObject.SetActive(false);

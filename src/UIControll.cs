@@ -32,7 +32,7 @@ public class UIControll : MonoBehaviour {
 	}
 	
 	void Start () {
-	
+        txtlevel.text = "" + (PlayerPrefs.GetInt("Map") + 1);
 	}
     void Update()
     {
