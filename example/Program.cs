@@ -34,8 +34,8 @@ static class Program
 		m.player.Fire ();
 		Scenes.Touch (m.Flying (m.playerBullets), m.bricks [0]);
 		Say ("The brick still stands: " + m.bricks [0].activeSelf);
-		Say ("Tanks move and fire for 6 s; a shot breaks a brick");
-		Scenes.Run (6);
+		Say ("Tanks move and fire for 7 s; a shot breaks a brick");
+		Scenes.Run (7);
 		Scenes.Touch (m.Flying (m.enemyBullets), m.bricks [1]);
 		Say ("Three hits on a blue tank");
 		GameObject tank = Scenes.Tanks () [0];

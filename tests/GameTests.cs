@@ -42,6 +42,15 @@ public class GameTests
 			tank.SendMessage ("OnTriggerEnter2D", new GameObject ("shot") { tag = "BulletPlayer" }.AddComponent<Collider2D> ());
 	}
 
+	// Only the first tank moves, after that many seconds.
+	static GameObject OnlyFirstTankMoves (float timeMove)
+	{
+		foreach (GameObject tank in Scenes.Tanks ())
+			tank.GetComponent<Enemy> ().timeMove = 100;
+		Scenes.Tanks () [0].GetComponent<Enemy> ().timeMove = timeMove;
+		return Scenes.Tanks () [0];
+	}
+
 	void ClearStage (int map)
 	{
 		PlayerPrefs.SetInt ("Map", map);
@@ -269,9 +278,7 @@ public class GameTests
 	public void EnemyFire_EveryTimeAttack_BackInThePoolOnceOnAHitOrOffScreen ()
 	{
 		Match m = Scenes.Match ();
-		foreach (GameObject tank in Scenes.Tanks ())
-			tank.GetComponent<Enemy> ().timeMove = 100;
-		Scenes.Tanks () [0].GetComponent<Enemy> ().timeMove = 0;
+		OnlyFirstTankMoves (0);
 		Scenes.Run (1.7f);
 		Assert.Equal (5, m.pools.bullEnemy.Count);
 		GameObject shot = m.Flying (m.enemyBullets);
@@ -296,10 +303,7 @@ public class GameTests
 	public void BlueTank_WaitsMovesTurns_AndThreeHitsDestroyIt ()
 	{
 		Match m = Scenes.Match ();
-		foreach (GameObject t in Scenes.Tanks ())
-			t.GetComponent<Enemy> ().timeMove = 100;
-		GameObject tank = Scenes.Tanks () [0];
-		tank.GetComponent<Enemy> ().timeMove = 1;
+		GameObject tank = OnlyFirstTankMoves (1);
 		Rigidbody2D body = tank.GetComponent<Rigidbody2D> ();
 		Scenes.Run (0.9f);
 		Assert.Equal (Vector2.zero, body.velocity);
