@@ -11,7 +11,6 @@ public class Enemy : MonoBehaviour {
 	public float speedBullet = 5;
 	Rigidbody2D body;
 	Action facing;
-	bool moved;
 	float timeFire;
 
 	// Indexed by Action, which runs clockwise from left.
@@ -28,13 +27,12 @@ public class Enemy : MonoBehaviour {
 		{
 			timeMove -= Time.deltaTime;
 			// Destroyed, or waiting for its first move.
-			if (moved || hitBullet <= 0 || timeMove > 0)
+			if (hitBullet <= 0 || timeMove > 0)
 			{
 				body.velocity = Vector2.zero;
 				return;
 			}
 			isDie = false;
-			moved = true;
 			body.velocity = ways [(int)facing] * speed;
 		}
 		timeFire += Time.deltaTime;
