@@ -6,7 +6,7 @@ public class BlueTank : Enemy {
 		InitTransform ();
 		// Three player hits destroy this tank, which is worth 300 coins. The first move time is
 		// random within 0 to 5 seconds.
-		isDie = true;
+		isDie = false;
 		timeMove = Random.Range (0f, 5f);
 		speed = 1;
 		hitBullet = 3;
@@ -16,8 +16,8 @@ public class BlueTank : Enemy {
 
 	void OnTriggerEnter2D(Collider2D coli)
 	{
-		// Only BulletPlayer triggers count as hits. Enemy shots do no damage.
-		if(coli.CompareTag("BulletPlayer"))
+		// Only BulletPlayer triggers on a live tank count as hits. Enemy shots do no damage.
+		if(coli.CompareTag("BulletPlayer") && !isDie)
 		{
 			hitBullet --;
 			

@@ -23,18 +23,14 @@ public class Enemy : MonoBehaviour {
 		facing = Action.down;
 	}
 	void Update () {
-		if (isDie)
+		timeMove -= Time.deltaTime;
+		// Destroyed, or waiting for its first move.
+		if (isDie || timeMove > 0)
 		{
-			timeMove -= Time.deltaTime;
-			// Destroyed, or waiting for its first move.
-			if (hitBullet <= 0 || timeMove > 0)
-			{
-				body.velocity = Vector2.zero;
-				return;
-			}
-			isDie = false;
-			body.velocity = ways [(int)facing] * speed;
+			body.velocity = Vector2.zero;
+			return;
 		}
+		body.velocity = ways [(int)facing] * speed;
 		timeFire += Time.deltaTime;
 		if (timeFire >= timeAttack)
 		{

@@ -78,7 +78,8 @@ public class GamePlay : MonoBehaviour
         //If we press the Back button.
         if (Input.GetKeyDown(KeyCode.Escape) == true)
         {
-            // Go back to the menu.
+            // Go back to the menu, unfrozen if the match was paused.
+			Time.timeScale = 1;
 			Application.LoadLevel("demo");
         }		
 	}

@@ -39,7 +39,10 @@ public class StartGame : MonoBehaviour {
         SwitchState(state);
         // A "sound" value of 0 means on, any other value means muted.
         if (PlayerPrefs.GetInt("sound") != 0)
+        {
+            btnSound.GetComponent<Image>().sprite = SoundOff;
             GetComponent<AudioSource>().enabled = false;
+        }
         
 	}
 	

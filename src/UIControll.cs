@@ -37,7 +37,7 @@ public class UIControll : MonoBehaviour {
     void Update()
     {
         if(Input.GetKeyDown(KeyCode.Escape))
-            Application.LoadLevel("StartGame");
+            BackToMenu();
     }
      public void ChangeTank(int n)
     {

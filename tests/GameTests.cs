@@ -136,8 +136,10 @@ public class GameTests
 		Assert.Equal ("StartGame", Application.loadedLevelName);
 
 		new GameObject ("GamePlay").AddComponent<GamePlay> ().gameObject.SendMessage ("Start");
+		Time.timeScale = 0;
 		Host.Frame (0.1f, KeyCode.Escape);
 		Assert.Equal ("demo", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
@@ -233,6 +235,10 @@ public class GameTests
 		UIControll.uiControll.BackToMenu ();
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal ("StartGame", Application.loadedLevelName);
+
+		Scenes.Match ().ui.ShowPause ();
+		Host.Frame (0.1f, KeyCode.Escape);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
@@ -318,6 +324,9 @@ public class GameTests
 			m.player.Fire ();
 			Scenes.Touch (m.Flying (m.playerBullets), tank);
 		}
+		// A shot on the dying tank counts no more.
+		m.player.Fire ();
+		Scenes.Touch (m.Flying (m.playerBullets), tank);
 		Assert.Equal ("x19", m.ui.txtCountTank.text);
 		Assert.Equal (1, Count ("Sound EnemyDie"));
 		Assert.Equal (1, Count ("BlueTank(Clone) plays DestroyTank"));
