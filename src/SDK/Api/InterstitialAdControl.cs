@@ -30,20 +30,17 @@ namespace SDK.Api
 		void IAdListener.onLoaded (string param1)
 		{
 			// Only param carries data. adsType and error are always empty strings.
-			var m = new AdListenerEventAgr () {adsType = string.Empty, param = param1, error = string.Empty};
-			AdLoaded (this, m);
+			AdLoaded (this, new AdListenerEventAgr () {adsType = string.Empty, param = param1, error = string.Empty});
 		}
 		
 		void IAdListener.onError (string param1)
 		{
-			var m = new AdListenerEventAgr () {adsType = string.Empty, param = param1, error = string.Empty};
-			AdError (this, m);
+			AdError (this, new AdListenerEventAgr () {adsType = string.Empty, param = param1, error = string.Empty});
 		}
 		
 		void IAdListener.onDismissed (string param1)
 		{
-			var m = new AdListenerEventAgr () {adsType = string.Empty, param = param1, error = string.Empty};
-			AdDismissed (this, m);
+			AdDismissed (this, new AdListenerEventAgr () {adsType = string.Empty, param = param1, error = string.Empty});
 		}
 		
 		public void setAdListener ()
