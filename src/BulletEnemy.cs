@@ -17,7 +17,7 @@ public class BulletEnemy : MonoBehaviour {
 	{
 		GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 		transform.localPosition = Vector3.zero;
-		ObserverController.sever. AddBullEnemy(gameObject);
+		ObserverController.sever.AddBullEnemy(gameObject);
 		if(coli.CompareTag("Brick"))
 		{
 			coli.gameObject.SetActive(false);
@@ -31,7 +31,7 @@ public class BulletEnemy : MonoBehaviour {
 	{
 		GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 		transform.localPosition = Vector3.zero;
-		ObserverController.sever. AddBullEnemy(gameObject);
+		ObserverController.sever.AddBullEnemy(gameObject);
 	}
 
 
