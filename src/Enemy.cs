@@ -14,7 +14,7 @@ public class Enemy : MonoBehaviour {
 	float timeFire;
 
 	// Indexed by Action, which runs clockwise from left.
-	static readonly Vector2[] ways = { new Vector2 (-1, 0), new Vector2 (0, 1), new Vector2 (1, 0), new Vector2 (0, -1) };
+	static readonly Vector2[] ways = { Vector2.left, Vector2.up, Vector2.right, Vector2.down };
 
 	protected void InitTransform ()
 	{
