@@ -1,4 +1,4 @@
-// Each job of the game played through its scripts, in the scenes that the example builds.
+// Each part of the game played through its scripts, in the scenes that the example builds.
 using System;
 using System.IO;
 using System.Linq;
